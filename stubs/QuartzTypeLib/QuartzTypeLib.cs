@@ -115,7 +115,8 @@ namespace QuartzTypeLib {
                 if (clock.IsRunning && CurrentPosition < duration) {
                     return;
                 }
-                endCheck.Dispose();
+                // A tick queued before an earlier one stopped the check finds it gone.
+                endCheck?.Dispose();
                 endCheck = null;
                 if (!clock.IsRunning) {
                     return;
@@ -133,7 +134,7 @@ namespace QuartzTypeLib {
         private void notify() {
             int hwnd = notifyWindow, msg = notifyMessage, param = notifyParam;
             Control window = Control.FromHandle((IntPtr)hwnd);
-            if (hwnd == 0 || window == null) {
+            if (window == null) {
                 return;
             }
             window.BeginInvoke((MethodInvoker)delegate {
