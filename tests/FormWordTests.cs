@@ -31,13 +31,12 @@ public class FormWordTests : IDisposable {
     }
 
     /// <summary>Starts FormWord as the program does, with a saved folder and file when given.</summary>
-    private FormWord start(string directoryPath = null, string fileName = null) {
+    private void start(string directoryPath = null, string fileName = null) {
         if (directoryPath != null) {
             UtilSerialize.SerializeToFile(new WordSetting(directoryPath, fileName), FinalStrPath.WordConfigPath);
         }
         form = new FormWord();
         form.Show();
-        return form;
     }
 
     private T get<T>(string name) {
