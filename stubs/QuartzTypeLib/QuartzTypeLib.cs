@@ -50,7 +50,21 @@ namespace QuartzTypeLib {
         private int notifyMessage;
         private int notifyParam;
 
-        public int Volume { get; set; }
+        private int volume;
+
+        /// <summary>
+        /// In hundredths of a decibel, from -10000 (silent) to 0 (full); as in DirectShow, a value
+        /// outside that range throws.
+        /// </summary>
+        public int Volume {
+            get { return volume; }
+            set {
+                if (value < -10000 || value > 0) {
+                    throw new COMException("The volume is out of range.", unchecked((int)0x80070057));
+                }
+                volume = value;
+            }
+        }
 
         /// <summary>
         /// Reads the file's length; a missing or unreadable file throws.
