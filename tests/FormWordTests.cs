@@ -96,15 +96,21 @@ public class FormWordTests : IDisposable {
 
     [Fact]
     public void FolderButtonListsThePickedFolder() {
-        start();
+        string other = Path.Combine(dir, "other");
+        Directory.CreateDirectory(other);
+        File.WriteAllText(Path.Combine(other, "c.txt"), "cat");
+        start(dir, "a.txt");
+        get<RichTextBox>("richTBWord").Text = "axe";
         whenShown(f => f.GetType().Name == "DialogForm", f => {
             FolderBrowserDialog dialog = (FolderBrowserDialog)f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-            dialog.SelectedPath = dir;
+            dialog.SelectedPath = other;
             f.DialogResult = DialogResult.OK;
         });
         get<Button>("btuSelectFlie").PerformClick();
-        Assert.Equal(dir, get<TextBox>("textBoxFilePath").Text);
-        Assert.Equal(new[] { "a.txt", "b.txt" }, items().OrderBy(n => n));
+        Assert.Equal(other, get<TextBox>("textBoxFilePath").Text);
+        Assert.Equal(new[] { "c.txt" }, items());
+        // The file checked in the folder left keeps the edits.
+        Assert.Equal("axe", File.ReadAllText(Path.Combine(dir, "a.txt")));
     }
 
     [Fact]
@@ -137,12 +143,14 @@ public class FormWordTests : IDisposable {
     [Fact]
     public void RenameMovesTheFileAndChecksItsNewName() {
         start(dir, "a.txt");
+        get<RichTextBox>("richTBWord").Text = "apple\nant\narm";
         whenShown(f => f is FormRenameFile, f => answer(f, "z.txt"));
         get<ToolStripMenuItem>("renameFile").PerformClick();
         Assert.False(File.Exists(Path.Combine(dir, "a.txt")));
         Assert.Equal(new[] { "b.txt", "z.txt" }, items());
         Assert.Equal(new[] { "z.txt" }, checkedItems());
-        Assert.Equal(new[] { "apple", "ant" }, get<RichTextBox>("richTBWord").Lines);
+        // The edits made before the rename are kept.
+        Assert.Equal(new[] { "apple", "ant", "arm" }, get<RichTextBox>("richTBWord").Lines);
     }
 
     [Fact]

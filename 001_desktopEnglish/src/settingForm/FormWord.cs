@@ -16,6 +16,7 @@ public partial class FormWord : Form {
     private void btuSelectFlie_Click(object sender, EventArgs e) {
         FolderBrowserDialog f = new FolderBrowserDialog();
         if(f.ShowDialog() == DialogResult.OK) {
+            saveFile();
             textBoxFilePath.Text = f.SelectedPath;
             GetFileNameList(f.SelectedPath);
         }
@@ -78,6 +79,7 @@ public partial class FormWord : Form {
 
     private void RenameFile_Click(object sender, EventArgs e) {
         if (textBoxFilePath.Text !="" && checkListWordFile.CheckedItems.Count > 0) {
+            saveFile();
             FormRenameFile f = new FormRenameFile(textBoxFilePath.Text, checkListWordFile.CheckedItems[0].ToString());
             f.getRenameFileName += FormRenameFile_getRenameFileName;
             f.ShowDialog();
