@@ -83,6 +83,7 @@ public partial class FormWord : Form {
             FormRenameFile f = new FormRenameFile(textBoxFilePath.Text, checkListWordFile.CheckedItems[0].ToString());
             f.getRenameFileName += FormRenameFile_getRenameFileName;
             f.ShowDialog();
+            f.Dispose();
         }
     }
 
@@ -120,6 +121,7 @@ public partial class FormWord : Form {
             FormNewFile f = new FormNewFile(textBoxFilePath.Text);
             f.getFileName += FormNewFile_getFileName;
             f.ShowDialog();
+            f.Dispose();
         }
     }
 
