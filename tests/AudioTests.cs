@@ -61,6 +61,21 @@ public class AudioTests : IDisposable {
     }
 
     [Fact]
+    public void MediaVolReachesTheGraphWithinItsRange() {
+        audio.MediaVol = -20;
+        audio.RenderMedia(wav, false);
+        QuartzTypeLib.IBasicAudio graph = (QuartzTypeLib.IBasicAudio)typeof(Audio).GetField("volMedia", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(audio);
+        Assert.Equal(-1000, graph.Volume);
+        audio.MediaVol = -40;
+        Assert.Equal(-2000, graph.Volume);
+        // Above full volume is held at full volume, and later loads still work.
+        audio.MediaVol = 20;
+        Assert.Equal(0, audio.MediaVol);
+        audio.RenderMedia(wav, true);
+        Assert.Equal(3, audio.MediaStatus);
+    }
+
+    [Fact]
     public void EndOfStreamRewindsAndStops() {
         audio.RenderMedia(wav, false);
         audio.Seek(3);

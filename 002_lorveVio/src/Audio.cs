@@ -334,16 +334,16 @@ namespace lorveVio
         {
             get
             {
-                // Stored as value*50, so a get returns the value last set, e.g. 20 is stored as
-                // 1000. The stored value goes to IBasicAudio.Volume, which is on a
-                // hundredths-of-a-decibel scale where 0 is full volume.
+                // Stored as value*50 within IBasicAudio.Volume's range of -10000 to 0, so a get
+                // returns the value last set between -200 and 0, e.g. -20 is stored as -1000. The
+                // scale is hundredths of a decibel, where 0 is full volume.
                 return mediaVolum / 50;
             }
             set
             {
                 //Set Audio Volume
 
-                mediaVolum = value * 50;
+                mediaVolum = Math.Max(-10000, Math.Min(0, value * 50));
                 // With no media loaded, the volume is only stored and then applied on the next
                 // RenderMedia.
                 if (volMedia != null)
