@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace lorveVio
@@ -71,8 +72,9 @@ namespace lorveVio
                 // WM_GRAPHNOTIFY arrives for a released graph.
                 eexMedia.SetNotifyWindow(0, 0, 0);
             }
-            // These only drop the references; the COM objects are released whenever the runtime
-            // collects them.
+            // The graph is released at once, so it lets go of its file; the other four are casts
+            // of the same object.
+            if (objMedia != null && Marshal.IsComObject(objMedia)) Marshal.ReleaseComObject(objMedia);
             if (ctlMedia != null) ctlMedia = null;
             if (volMedia != null) volMedia = null;
             if (posMedia != null) posMedia = null;
