@@ -106,7 +106,7 @@ public class FormWordTests : IDisposable {
             dialog.SelectedPath = other;
             f.DialogResult = DialogResult.OK;
         });
-        get<Button>("btuSelectFlie").PerformClick();
+        get<Button>("btuSelectFolder").PerformClick();
         Assert.Equal(other, get<TextBox>("textBoxFilePath").Text);
         Assert.Equal(new[] { "c.txt" }, items());
         // The file checked in the folder left keeps the edits.

@@ -35,7 +35,7 @@ public partial class FormWord : System.Windows.Forms.Form {
             openDic = new System.Windows.Forms.ToolStripMenuItem();
             richTBWord = new System.Windows.Forms.RichTextBox();
             textBoxFilePath = new System.Windows.Forms.TextBox();
-            btuSelectFlie = new System.Windows.Forms.Button();
+            btuSelectFolder = new System.Windows.Forms.Button();
             contextMenuStrip1.SuspendLayout();
             SuspendLayout();
             // 
@@ -108,18 +108,18 @@ public partial class FormWord : System.Windows.Forms.Form {
             textBoxFilePath.Size = new System.Drawing.Size(514, 34);
             textBoxFilePath.TabIndex = 5;
             // 
-            // btuSelectFlie
+            // btuSelectFolder
             // 
-            btuSelectFlie.BackColor = System.Drawing.Color.FromArgb(42, 42, 49);
-            btuSelectFlie.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            btuSelectFlie.ForeColor = System.Drawing.Color.White;
-            btuSelectFlie.Location = new System.Drawing.Point(721, 22);
-            btuSelectFlie.Name = "btuSelectFlie";
-            btuSelectFlie.Size = new System.Drawing.Size(95, 39);
-            btuSelectFlie.TabIndex = 6;
-            btuSelectFlie.Text = "文件夹";
-            btuSelectFlie.UseVisualStyleBackColor = false;
-            btuSelectFlie.Click += btuSelectFlie_Click;
+            btuSelectFolder.BackColor = System.Drawing.Color.FromArgb(42, 42, 49);
+            btuSelectFolder.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            btuSelectFolder.ForeColor = System.Drawing.Color.White;
+            btuSelectFolder.Location = new System.Drawing.Point(721, 22);
+            btuSelectFolder.Name = "btuSelectFolder";
+            btuSelectFolder.Size = new System.Drawing.Size(95, 39);
+            btuSelectFolder.TabIndex = 6;
+            btuSelectFolder.Text = "文件夹";
+            btuSelectFolder.UseVisualStyleBackColor = false;
+            btuSelectFolder.Click += btuSelectFolder_Click;
             // 
             // FormWord
             // 
@@ -127,7 +127,7 @@ public partial class FormWord : System.Windows.Forms.Form {
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             BackColor = System.Drawing.Color.FromArgb(28, 28, 28);
             ClientSize = new System.Drawing.Size(909, 536);
-            Controls.Add(btuSelectFlie);
+            Controls.Add(btuSelectFolder);
             Controls.Add(textBoxFilePath);
             Controls.Add(richTBWord);
             Controls.Add(checkListWordFile);
@@ -146,7 +146,7 @@ public partial class FormWord : System.Windows.Forms.Form {
 
         private System.Windows.Forms.RichTextBox richTBWord;
         private System.Windows.Forms.TextBox textBoxFilePath;
-        private System.Windows.Forms.Button btuSelectFlie;
+        private System.Windows.Forms.Button btuSelectFolder;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem newFile;
         private System.Windows.Forms.ToolStripMenuItem deleteFile;

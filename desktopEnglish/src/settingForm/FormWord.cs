@@ -13,7 +13,7 @@ public partial class FormWord : Form {
         InitializeComponent();
     }
 
-    private void btuSelectFlie_Click(object sender, EventArgs e) {
+    private void btuSelectFolder_Click(object sender, EventArgs e) {
         FolderBrowserDialog f = new FolderBrowserDialog();
         if(f.ShowDialog() == DialogResult.OK) {
             saveFile();
