@@ -46,8 +46,7 @@ public partial class FormWord : Form {
             }
         }
         saveFile();
-        List<string> list = new List<string>();
-        list = ReadWord.getAllWord(textBoxFilePath.Text + "\\" + checkListWordFile.Items[e.Index]?.ToString());
+        List<string> list = ReadWord.getAllWord(textBoxFilePath.Text + "\\" + checkListWordFile.Items[e.Index]?.ToString());
         richTBWord.Lines = list.ToArray();
     }
 
