@@ -254,15 +254,13 @@ namespace lorveVio
         {
             // Splits whole seconds into hh:mm:ss, e.g. 3725 gives 1, 2, 5, shown as "01:02:05".
             // Hours are not wrapped at 24.
-            int mlen = len;//positios
-
             int hour;
             int minute;
             int second;
 
-            hour = mlen / (60 * 60);
-            minute = (mlen - hour * 3600) / 60;
-            second = mlen - hour * 3600 - minute * 60;
+            hour = len / (60 * 60);
+            minute = (len - hour * 3600) / 60;
+            second = len - hour * 3600 - minute * 60;
 
             return string.Format(@"{0:D2}:{1:D2}:{2:D2}", hour, minute, second);
         }
